@@ -304,20 +304,20 @@ namespace fentaren
                             gr = width - 1 - x;
                             break;
                         }
-                        if (gr < posY)
+                    }
+                    if (gr < posY)
+                    {
+                        posY = gr;
+                    }
+                    if (uMemory)
+                    {
+                        if (gr == width)
                         {
-                            posY = gr;
+                            lastBlank++;
                         }
-                        if (uMemory)
+                        else
                         {
-                            if (gr == width)
-                            {
-                                lastBlank++;
-                            }
-                            else
-                            {
-                                uMemory = false;
-                            }
+                            uMemory = false;
                         }
                     }
                 }
@@ -423,9 +423,9 @@ namespace fentaren
 
                 retbmp4 = new Bitmap(width - posX - posY + width2, height - x_space - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
                 g4 = Graphics.FromImage(retbmp4);//縮小後のBitmapを作成
-                // This overload scales the whole of retbmp3 into a rectangle of the given width
-                // and height. It does not cut out a region.
-                g4.DrawImage(retbmp3, 0, 0, width - posX - posY, height - x_space - lastBlank);//→出力ではalpha分が付かないため次の拡大が可能
+                // The cropped region is cut out of retbmp3 one to one, as for the JPEG; the extra
+                // row or column stays empty.
+                g4.DrawImage(retbmp3, new Rectangle(0, 0, width - posX - posY, height - x_space - lastBlank), new Rectangle(posX, x_space, width - posX - posY, height - x_space - lastBlank), GraphicsUnit.Pixel);//→出力ではalpha分が付かないため次の拡大が可能
                 retbmp4.Save(bmpfilename, ImageFormat.Bmp);
 
                 // These are the final cropped sizes, including any extra row or column. They are
@@ -556,20 +556,20 @@ namespace fentaren
                             gr = width - 1 - x;
                             break;
                         }
-                        if (gr < posY)
+                    }
+                    if (gr < posY)
+                    {
+                        posY = gr;
+                    }
+                    if (uMemory)
+                    {
+                        if (gr == width)
                         {
-                            posY = gr;
+                            lastBlank++;
                         }
-                        if (uMemory)
+                        else
                         {
-                            if (gr == width)
-                            {
-                                lastBlank++;
-                            }
-                            else
-                            {
-                                uMemory = false;
-                            }
+                            uMemory = false;
                         }
                     }
                 }
@@ -834,20 +834,20 @@ namespace fentaren
                             gr = width - 1 - x;
                             break;
                         }
-                        if (gr < posY)
+                    }
+                    if (gr < posY)
+                    {
+                        posY = gr;
+                    }
+                    if (uMemory)
+                    {
+                        if (gr == width)
                         {
-                            posY = gr;
+                            lastBlank++;
                         }
-                        if (uMemory)
+                        else
                         {
-                            if (gr == width)
-                            {
-                                lastBlank++;
-                            }
-                            else
-                            {
-                                uMemory = false;
-                            }
+                            uMemory = false;
                         }
                     }
                 }
@@ -946,9 +946,8 @@ namespace fentaren
 
                 retbmp4 = new Bitmap(width - posX - posY + width2, height - x_space - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
                 g4 = Graphics.FromImage(retbmp4);//縮小後のBitmapを作成
-                // As in png2jpg, the whole of retbmp3 is scaled into the rectangle rather than
-                // cropped.
-                g4.DrawImage(retbmp3, 0, 0, width - posX - posY, height - x_space - lastBlank);//→出力ではalpha分が付かないため次の拡大が可能
+                // As in png2jpg, the cropped region is cut out of retbmp3 one to one.
+                g4.DrawImage(retbmp3, new Rectangle(0, 0, width - posX - posY, height - x_space - lastBlank), new Rectangle(posX, x_space, width - posX - posY, height - x_space - lastBlank), GraphicsUnit.Pixel);//→出力ではalpha分が付かないため次の拡大が可能
                 retbmp4.Save(bmpfilename, ImageFormat.Bmp);
 
                 // These are the sizes written to the result file. They include the extra row or
@@ -1076,20 +1075,20 @@ namespace fentaren
                             gr = width - 1 - x;
                             break;
                         }
-                        if (gr < posY)
+                    }
+                    if (gr < posY)
+                    {
+                        posY = gr;
+                    }
+                    if (uMemory)
+                    {
+                        if (gr == width)
                         {
-                            posY = gr;
+                            lastBlank++;
                         }
-                        if (uMemory)
+                        else
                         {
-                            if (gr == width)
-                            {
-                                lastBlank++;
-                            }
-                            else
-                            {
-                                uMemory = false;
-                            }
+                            uMemory = false;
                         }
                     }
                 }
