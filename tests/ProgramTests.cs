@@ -86,10 +86,10 @@ namespace fentaren.Tests
             Assert.Equal("71\n63\n", RunJpgMode("0", ReferencePng()));
 
             Assert.Equal(71 * 63, new FileInfo(F("o.alpha")).Length);
-            Assert.Equal(new Size(71, 63), SizeOf(F("o.jpg")));
             using (Bitmap jpg = new Bitmap(F("o.jpg")))
             using (Bitmap bmp = new Bitmap(F("o.bmp")))
             {
+                Assert.Equal(new Size(71, 63), jpg.Size);
                 Assert.Equal(new Size(71, 63), bmp.Size);
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(70, 62).ToArgb());
