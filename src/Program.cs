@@ -76,7 +76,7 @@ namespace fentaren
 
         
         //***有効なコーデックを返す  
-        private static ImageCodecInfo GetEncoderInfo(String mineType)
+        private static ImageCodecInfo GetEncoderInfo(String mimeType)
         {
             //GDI＋でサポートされているすべてのイメージコーデックの配列を返す
             ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();
@@ -85,14 +85,14 @@ namespace fentaren
             foreach (ImageCodecInfo encoder in encoders)
             {
                 // The MIME type is compared by exact, case-sensitive string equality.
-                if (encoder.MimeType == mineType)
+                if (encoder.MimeType == mimeType)
                 {
                     return encoder;
                 }
             }
 
             return null;
-        }/*end private static ImageCodecInfo GetEncoderInfo(String mineType)*/
+        }/*end private static ImageCodecInfo GetEncoderInfo(String mimeType)*/
 
 
         /// <summary>
