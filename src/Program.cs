@@ -186,14 +186,14 @@ namespace fentaren
         /// </summary>
         private static int png2jpg(string inputfilename, string jpegfilename, string alphafilename, string squality, string bmpfilename, string resultfile)
         {
-            int x_space;
-            bool flag;
+            int firstBlank;
+            bool inFirstBlank;
             int width;   //画素数
-            int gr;       //縦に濃くない列
+            int rowBlank;       //縦に濃くない列
             int x, y;
             int posX = 0;    //縦に濃くない列
             int lastBlank = 0;
-            bool uMemory;
+            bool inLastBlank;
             int sheight;
 
             Bitmap bmp = null;
@@ -209,12 +209,12 @@ namespace fentaren
             System.IO.StreamWriter sw = null;
 
             int height;    //画素数
-            int posY = 0;    //右側の縦に濃くない列
+            int rightBlank = 0;    //右側の縦に濃くない列
 
             int width2; //jpgファイル用幅
             int height2;  //jpgファイル用高さ
 
-            bool yAlpha;
+            bool hasAlpha;
 
             int i;
             int uw; //移動用x
@@ -239,10 +239,9 @@ namespace fentaren
                 g.DrawImage(bmp, 0, 0);//元の画像を描画、GDIでalphチャンネルつけて読まれるので剥がした画像を作成
                 retbmp.Save(bmpfilename, ImageFormat.Bmp);
 
-                //yAlphain
-                yAlpha = false;
-                // Every pixel is checked with no early exit. yAlpha is true if even one pixel has
-                // alpha below 255.
+                hasAlpha = false;
+                // Every pixel is checked with no early exit. hasAlpha is true if even one pixel
+                // has alpha below 255.
                 for (y = 0; y < height; y++)
                 {
                     for (x = 0; x < width; x++)
@@ -250,86 +249,86 @@ namespace fentaren
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 255)
                         {
-                            yAlpha = true;
+                            hasAlpha = true;
                         }
                     }
                 }
 
                 //======================
-                x_space = 0;
-                flag = true;
+                firstBlank = 0;
+                inFirstBlank = true;
                 posX = width;
-                // x_space counts the leading rows in which every pixel has alpha 0. posX becomes
-                // the smallest first column with nonzero alpha over all rows. A fully transparent
-                // row gives gr == width, which never lowers posX below width.
+                // firstBlank counts the leading rows in which every pixel has alpha 0. posX
+                // becomes the smallest first column with nonzero alpha over all rows. A fully
+                // transparent row gives rowBlank == width, which never lowers posX below width.
                 for (y = 0; y < height; y++)
                 {
-                    gr = width;
+                    rowBlank = width;
                     for (x = 0; x < width; x++)
                     {
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 0)
                         {
-                            gr = x;
+                            rowBlank = x;
                             break;
                         }
                     }
-                    if (gr < posX)
+                    if (rowBlank < posX)
                     {
-                        posX = gr;
+                        posX = rowBlank;
                     }
-                    if (flag)
+                    if (inFirstBlank)
                     {
-                        if (gr == width)
+                        if (rowBlank == width)
                         {
-                            x_space++;
+                            firstBlank++;
                         }
                         else
                         {
-                            flag = false;
+                            inFirstBlank = false;
                         }
                     }
                 }
                 lastBlank = 0;
-                uMemory = true;
-                posY = width;
+                inLastBlank = true;
+                rightBlank = width;
                 for (y = height - 1; y >= 0; y--)
                 {
-                    gr = width;
+                    rowBlank = width;
                     for (x = width - 1; x >= 0; x--)
                     {
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 0)
                         {
-                            gr = width - 1 - x;
+                            rowBlank = width - 1 - x;
                             break;
                         }
                     }
-                    if (gr < posY)
+                    if (rowBlank < rightBlank)
                     {
-                        posY = gr;
+                        rightBlank = rowBlank;
                     }
-                    if (uMemory)
+                    if (inLastBlank)
                     {
-                        if (gr == width)
+                        if (rowBlank == width)
                         {
                             lastBlank++;
                         }
                         else
                         {
-                            uMemory = false;
+                            inLastBlank = false;
                         }
                     }
                 }
 
-                // An image with no pixel of nonzero alpha leaves x_space at height and posX at
+                // An image with no pixel of nonzero alpha leaves firstBlank at height and posX at
                 // width. In that case all margins are reset to 0, so the whole image is kept
                 // rather than being cropped to nothing.
-                if (x_space >= height || posX >= width || lastBlank >= height || posY >= width)
+                if (firstBlank >= height || posX >= width || lastBlank >= height || rightBlank >= width)
                 {
                     posX = 0;
-                    x_space = 0;
-                    posY = 0;
+                    firstBlank = 0;
+                    rightBlank = 0;
                     lastBlank = 0;
                 }
 
@@ -337,9 +336,9 @@ namespace fentaren
                 height2 = 0;
                 // If any pixel is not fully opaque, one pixel of margin is kept at the bottom and
                 // on the right. Where no margin exists on that side, the output grows by one
-                // instead. Example: with posY 0 on a 100-wide image and posX 10, width2 is 1 and
-                // the output is 91 wide.
-                if (yAlpha)
+                // instead. Example: with rightBlank 0 on a 100-wide image and posX 10, width2 is 1
+                // and the output is 91 wide.
+                if (hasAlpha)
                 {
                     if (lastBlank > 0)
                     {
@@ -349,9 +348,9 @@ namespace fentaren
                     {
                         height2 = 1;
                     }
-                    if (posY > 0)
+                    if (rightBlank > 0)
                     {
-                        posY--;
+                        rightBlank--;
                     }
                     else
                     {
@@ -372,16 +371,16 @@ namespace fentaren
                     {
                         ra[x] = 0;
                     }
-                    ra_file.Write(ra, 0, (width - posX - posY + width2));
+                    ra_file.Write(ra, 0, (width - posX - rightBlank + width2));
                 }
                 // vh is the row just past the last one kept. Rows below it were trimmed as bottom
                 // margin.
                 vh = height - lastBlank;
-                uw = x_space;
-                sheight = width - posY;
-                // Alpha rows are written bottom-up, from row vh-1 down to row x_space, one byte
-                // per pixel. Each row is width - posX - posY + width2 bytes. Example: width 100,
-                // posX 10, posY 5 and width2 0 give 85 bytes per row.
+                uw = firstBlank;
+                sheight = width - rightBlank;
+                // Alpha rows are written bottom-up, from row vh-1 down to row firstBlank, one byte
+                // per pixel. Each row is width - posX - rightBlank + width2 bytes. Example: width
+                // 100, posX 10, rightBlank 5 and width2 0 give 85 bytes per row.
                 for (y = (vh - 1); y >= uw; y--)
                 {
                     // The buffer is cleared for every row, so the extra column added by width2 is
@@ -390,24 +389,24 @@ namespace fentaren
                     {
                         ra[i] = 0;
                     }
-                    // Only columns posX up to width - posY - 1 are copied, shifted left by posX,
-                    // so byte 0 of each row is column posX of the source.
+                    // Only columns posX up to width - rightBlank - 1 are copied, shifted left by
+                    // posX, so byte 0 of each row is column posX of the source.
                     for (x = posX; x < sheight; x++)
                     {
                         Color c = bmp.GetPixel(x, y);
                         byte p = c.A;
                         ra[x - posX] = p;
                     }
-                    ra_file.Write(ra, 0, (width - posX - posY + width2));
+                    ra_file.Write(ra, 0, (width - posX - rightBlank + width2));
                 }
 
                 /*余白削除、一枚目のbmp*/
-                retbmp2 = new Bitmap(width - posX - posY + width2, height - x_space - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
+                retbmp2 = new Bitmap(width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
                 g2 = Graphics.FromImage(retbmp2);//縮小後のBitmapを作成
                 // The source rectangle starts at the left and top margins, and the destination has
                 // the same size, so this is a one-to-one crop.
-                Rectangle srcRect = new Rectangle(posX, x_space, width - posX - posY + width2, height - x_space - lastBlank + height2);//元の画像の比率
-                Rectangle dstRect = new Rectangle(0, 0, width - posX - posY + width2, height - x_space - lastBlank + height2);//縮小後の画像の比率
+                Rectangle srcRect = new Rectangle(posX, firstBlank, width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//元の画像の比率
+                Rectangle dstRect = new Rectangle(0, 0, width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//縮小後の画像の比率
                 g2.DrawImage(bmp, dstRect, srcRect, GraphicsUnit.Pixel);//元の画像を描画、GDIでalphチャンネルつけて読まれるので剥がした画像を作成
 
                 EncoderParameters ep = new EncoderParameters(1);//画質を指定するオブジェクトを作成
@@ -421,17 +420,17 @@ namespace fentaren
                 g3 = Graphics.FromImage(retbmp3);//縮小後のBitmapを作成
                 g3.DrawImage(bmp, 0, 0);
 
-                retbmp4 = new Bitmap(width - posX - posY + width2, height - x_space - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
+                retbmp4 = new Bitmap(width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
                 g4 = Graphics.FromImage(retbmp4);//縮小後のBitmapを作成
                 // The cropped region is cut out of retbmp3 one to one, as for the JPEG; the extra
                 // row or column stays empty.
-                g4.DrawImage(retbmp3, new Rectangle(0, 0, width - posX - posY, height - x_space - lastBlank), new Rectangle(posX, x_space, width - posX - posY, height - x_space - lastBlank), GraphicsUnit.Pixel);//→出力ではalpha分が付かないため次の拡大が可能
+                g4.DrawImage(retbmp3, new Rectangle(0, 0, width - posX - rightBlank, height - firstBlank - lastBlank), new Rectangle(posX, firstBlank, width - posX - rightBlank, height - firstBlank - lastBlank), GraphicsUnit.Pixel);//→出力ではalpha分が付かないため次の拡大が可能
                 retbmp4.Save(bmpfilename, ImageFormat.Bmp);
 
                 // These are the final cropped sizes, including any extra row or column. They are
                 // the values written to the result file.
-                width2 = width - posX - posY + width2;  //packuner用width新
-                height2 = height - x_space - lastBlank + height2; //packuner用height新
+                width2 = width - posX - rightBlank + width2;  //packuner用width新
+                height2 = height - firstBlank - lastBlank + height2; //packuner用height新
 
                 // The result file holds the width and then the height, each followed by "\n", in
                 // Shift_JIS. Any existing file is overwritten because append is false.
@@ -473,22 +472,22 @@ namespace fentaren
         private static int png2png(string inputfilename, string outputfilename)
         {
             /*png入力、png出力*/
-            int x_space;
-            bool flag;
+            int firstBlank;
+            bool inFirstBlank;
             int width;   //画素数
-            int gr;       //縦に濃くない列
+            int rowBlank;       //縦に濃くない列
             int x, y;
             int lastBlank = 0;
             int posX = 0;    //縦に濃くない列
-            bool uMemory;
+            bool inLastBlank;
 
             Bitmap bmp = null;
             Bitmap retbmp3 = null;
             Graphics g3 = null;
 
             int height;    //画素数
-            int posY = 0;    //右側の縦に濃くない列
-            bool yAlpha;
+            int rightBlank = 0;    //右側の縦に濃くない列
+            bool hasAlpha;
 
             try
             {
@@ -496,7 +495,7 @@ namespace fentaren
                 width = bmp.Width; //画像の幅を取得
                 height = bmp.Height; //画像の高さを取得
 
-                yAlpha = false;
+                hasAlpha = false;
                 for (y = 0; y < height; y++)
                 {
                     for (x = 0; x < width; x++)
@@ -504,87 +503,87 @@ namespace fentaren
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 255)
                         {
-                            yAlpha = true;
+                            hasAlpha = true;
                         }
 
                     }
                 }
 
-                x_space = 0;
-                flag = true;
+                firstBlank = 0;
+                inFirstBlank = true;
                 posX = width;
                 for (y = 0; y < height; y++)
                 {
-                    gr = width;
+                    rowBlank = width;
                     for (x = 0; x < width; x++)
                     {
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 0)
                         {
-                            gr = x;
+                            rowBlank = x;
                             break;
                         }
                     }
-                    if (gr < posX)
+                    if (rowBlank < posX)
                     {
-                        posX = gr;
+                        posX = rowBlank;
                     }
-                    if (flag)
+                    if (inFirstBlank)
                     {
-                        if (gr == width)
+                        if (rowBlank == width)
                         {
-                            x_space++;
+                            firstBlank++;
                         }
                         else
                         {
-                            flag = false;
+                            inFirstBlank = false;
                         }
                     }
                 }
 
                 lastBlank = 0;
-                uMemory = true;
-                posY = width;
+                inLastBlank = true;
+                rightBlank = width;
                 for (y = height - 1; y >= 0; y--)
                 {
-                    gr = width;
+                    rowBlank = width;
                     for (x = width - 1; x >= 0; x--)
                     {
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 0)
                         {
-                            gr = width - 1 - x;
+                            rowBlank = width - 1 - x;
                             break;
                         }
                     }
-                    if (gr < posY)
+                    if (rowBlank < rightBlank)
                     {
-                        posY = gr;
+                        rightBlank = rowBlank;
                     }
-                    if (uMemory)
+                    if (inLastBlank)
                     {
-                        if (gr == width)
+                        if (rowBlank == width)
                         {
                             lastBlank++;
                         }
                         else
                         {
-                            uMemory = false;
+                            inLastBlank = false;
                         }
                     }
                 }
 
-                if (x_space >= height || posX >= width || lastBlank >= height || posY >= width)
+                if (firstBlank >= height || posX >= width || lastBlank >= height || rightBlank >= width)
                 {
                     posX = 0;
-                    x_space = 0;
-                    posY = 0;
+                    firstBlank = 0;
+                    rightBlank = 0;
                     lastBlank = 0;
                 }
 
                 int width2 = 0;    //横に何か文字が入っているか
                 int height2 = 0;
-                if (yAlpha)
+                if (hasAlpha)
                 {
                     if (lastBlank > 0)
                     {
@@ -594,9 +593,9 @@ namespace fentaren
                     {
                         height2 = 1;
                     }
-                    if (posY > 0)
+                    if (rightBlank > 0)
                     {
-                        posY--;
+                        rightBlank--;
                     }
                     else
                     {
@@ -605,10 +604,10 @@ namespace fentaren
                 }
 
                 /*余白削除*/
-                retbmp3 = new Bitmap(width - posX - posY + width2, height - x_space - lastBlank + height2);//null入出力Bitmapのサイズ変更後のBitmapを作成
+                retbmp3 = new Bitmap(width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//null入出力Bitmapのサイズ変更後のBitmapを作成
                 g3 = Graphics.FromImage(retbmp3);//縮小後のBitmapを作成
-                Rectangle srcRect3 = new Rectangle(posX, x_space, width - posX - posY + width2, height - x_space - lastBlank + height2);//元の画像の比率
-                Rectangle dstRect3 = new Rectangle(0, 0, width - posX - posY + width2, height - x_space - lastBlank + height2);//縮小後の画像の比率
+                Rectangle srcRect3 = new Rectangle(posX, firstBlank, width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//元の画像の比率
+                Rectangle dstRect3 = new Rectangle(0, 0, width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//縮小後の画像の比率
                 g3.DrawImage(bmp, dstRect3, srcRect3, GraphicsUnit.Pixel);//元の画像を描画、GDIでalphチャンネルつけて読まれるので剥がした画像を作成
 
                 retbmp3.Save(outputfilename, ImageFormat.Png);
@@ -720,14 +719,14 @@ namespace fentaren
         /// </summary>
         private static int png2jpg3(string inputfilename, string jpegfilename, string alphafilename, string squality, string bmpfilename, string resultfile)
         {
-            int x_space;
-            bool flag;
+            int firstBlank;
+            bool inFirstBlank;
             int width;   //画素数
-            int gr;       //縦に濃くない列
+            int rowBlank;       //縦に濃くない列
             int x, y;
             int lastBlank = 0;
             int posX = 0;    //縦に濃くない列
-            bool uMemory;
+            bool inLastBlank;
 
             Bitmap bmp = null;
             Bitmap retbmp = null;
@@ -742,14 +741,14 @@ namespace fentaren
             System.IO.StreamWriter sw = null;
 
             int height;    //画素数
-            int posY = 0;    //右側の縦に濃くない列
+            int rightBlank = 0;    //右側の縦に濃くない列
 
             int width2; //jpgファイル用幅
             int height2;  //jpgファイル用高さ
 
-            bool yAlpha;
+            bool hasAlpha;
             int i;
-            int resultPosX;
+            int minBlank;
             int uw; //移動用x
             int vh; //移動用y
             try
@@ -773,8 +772,7 @@ namespace fentaren
                 //余白除去(固定サイズで撮ったスクリーンショットはそのままnull)
                 //残りはjpgとalph
 
-                //yAlphain
-                yAlpha = false;
+                hasAlpha = false;
                 for (y = 0; y < height; y++)
                 {
                     for (x = 0; x < width; x++)
@@ -782,97 +780,97 @@ namespace fentaren
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 255)
                         {
-                            yAlpha = true;
+                            hasAlpha = true;
                         }
                     }
                 }
-                //yAlphaout
 
                 //======================
-                x_space = 0;
-                flag = true;
+                firstBlank = 0;
+                inFirstBlank = true;
                 posX = width;
                 for (y = 0; y < height; y++)
                 {
-                    gr = width;
+                    rowBlank = width;
                     for (x = 0; x < width; x++)
                     {
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 0)
                         {
-                            gr = x;
+                            rowBlank = x;
                             break;
                         }
                     }
-                    if (gr < posX)
+                    if (rowBlank < posX)
                     {
-                        posX = gr;
+                        posX = rowBlank;
                     }
-                    if (flag)
+                    if (inFirstBlank)
                     {
-                        if (gr == width)
+                        if (rowBlank == width)
                         {
-                            x_space++;
+                            firstBlank++;
                         }
                         else
                         {
-                            flag = false;
+                            inFirstBlank = false;
                         }
                     }
                 }
                 lastBlank = 0;
-                uMemory = true;
-                posY = width;
+                inLastBlank = true;
+                rightBlank = width;
                 for (y = height - 1; y >= 0; y--)
                 {
-                    gr = width;
+                    rowBlank = width;
                     for (x = width - 1; x >= 0; x--)
                     {
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 0)
                         {
-                            gr = width - 1 - x;
+                            rowBlank = width - 1 - x;
                             break;
                         }
                     }
-                    if (gr < posY)
+                    if (rowBlank < rightBlank)
                     {
-                        posY = gr;
+                        rightBlank = rowBlank;
                     }
-                    if (uMemory)
+                    if (inLastBlank)
                     {
-                        if (gr == width)
+                        if (rowBlank == width)
                         {
                             lastBlank++;
                         }
                         else
                         {
-                            uMemory = false;
+                            inLastBlank = false;
                         }
                     }
                 }
-                if (x_space >= height || posX >= width || lastBlank >= height || posY >= width)
+                if (firstBlank >= height || posX >= width || lastBlank >= height || rightBlank >= width)
                 {
                     posX = 0;
-                    x_space = 0;
-                    posY = 0;
+                    firstBlank = 0;
+                    rightBlank = 0;
                     lastBlank = 0;
                 }
 
                 // The margin used is the smallest of the four sides, so the same amount is trimmed
-                // on every side. Example: posX 5, posY 3, x_space 8 and lastBlank 2 all become 2.
-                resultPosX = posX;
-                if (resultPosX > posY) resultPosX = posY;
-                if (resultPosX > x_space) resultPosX = x_space;
-                if (resultPosX > lastBlank) resultPosX = lastBlank;
-                posX = resultPosX;
-                posY = resultPosX;
-                x_space = resultPosX;
-                lastBlank = resultPosX;
+                // on every side. Example: posX 5, rightBlank 3, firstBlank 8 and lastBlank 2 all
+                // become 2.
+                minBlank = posX;
+                if (minBlank > rightBlank) minBlank = rightBlank;
+                if (minBlank > firstBlank) minBlank = firstBlank;
+                if (minBlank > lastBlank) minBlank = lastBlank;
+                posX = minBlank;
+                rightBlank = minBlank;
+                firstBlank = minBlank;
+                lastBlank = minBlank;
 
                 width2 = 0; /*横に何か文字が入っているか*/
                 height2 = 0;
-                if (yAlpha)
+                if (hasAlpha)
                 {
                     if (lastBlank > 0)
                     {
@@ -882,9 +880,9 @@ namespace fentaren
                     {
                         height2 = 1;
                     }
-                    if (posY > 0)
+                    if (rightBlank > 0)
                     {
-                        posY--;
+                        rightBlank--;
                     }
                     else
                     {
@@ -905,32 +903,32 @@ namespace fentaren
                     {
                         ra[x] = 0;
                     }
-                    ra_file.Write(ra, 0, (width - posX - posY + width2));
+                    ra_file.Write(ra, 0, (width - posX - rightBlank + width2));
                 }
-                // Rows from x_space up to vh - 1 are kept. This range is empty when the margins
+                // Rows from firstBlank up to vh - 1 are kept. This range is empty when the margins
                 // cover the whole height.
                 vh = height - lastBlank;
-                uw = x_space;
+                uw = firstBlank;
                 for (y = (vh - 1); y >= uw; y--)
                 {
                     for (i = 0; i < (width + width2); i++)
                     {
                         ra[i] = 0;
                     }
-                    for (x = posX; x < (width - posY); x++)
+                    for (x = posX; x < (width - rightBlank); x++)
                     {
                         Color c = bmp.GetPixel(x, y);
                         byte p = c.A;
                         ra[x - posX] = p;
                     }
-                    ra_file.Write(ra, 0, (width - posX - posY + width2));
+                    ra_file.Write(ra, 0, (width - posX - rightBlank + width2));
                 }
 
                 //一枚目のbmp
-                retbmp2 = new Bitmap(width - posX - posY + width2, height - x_space - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
+                retbmp2 = new Bitmap(width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
                 g2 = Graphics.FromImage(retbmp2);//縮小後のBitmapを作成
-                Rectangle srcRect = new Rectangle(posX, x_space, width - posX - posY + width2, height - x_space - lastBlank + height2);//元の画像の比率
-                Rectangle dstRect = new Rectangle(0, 0, width - posX - posY + width2, height - x_space - lastBlank + height2);//縮小後の画像の比率
+                Rectangle srcRect = new Rectangle(posX, firstBlank, width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//元の画像の比率
+                Rectangle dstRect = new Rectangle(0, 0, width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//縮小後の画像の比率
                 g2.DrawImage(bmp, dstRect, srcRect, GraphicsUnit.Pixel);//元の画像を描画、GDIでalphチャンネルつけて読まれるので剥がした画像を作成
 
                 EncoderParameters ep = new EncoderParameters(1);//画質を指定するオブジェクトを作成
@@ -944,16 +942,16 @@ namespace fentaren
                 g3 = Graphics.FromImage(retbmp3);//縮小後のBitmapを作成
                 g3.DrawImage(bmp, 0, 0);//元の画像を描画、GDIでalphチャンネルつけて読まれるので剥がした画像を作成
 
-                retbmp4 = new Bitmap(width - posX - posY + width2, height - x_space - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
+                retbmp4 = new Bitmap(width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2, PixelFormat.Format24bppRgb);//null入出力Bitmapのサイズ変更後のBitmapを作成
                 g4 = Graphics.FromImage(retbmp4);//縮小後のBitmapを作成
                 // As in png2jpg, the cropped region is cut out of retbmp3 one to one.
-                g4.DrawImage(retbmp3, new Rectangle(0, 0, width - posX - posY, height - x_space - lastBlank), new Rectangle(posX, x_space, width - posX - posY, height - x_space - lastBlank), GraphicsUnit.Pixel);//→出力ではalpha分が付かないため次の拡大が可能
+                g4.DrawImage(retbmp3, new Rectangle(0, 0, width - posX - rightBlank, height - firstBlank - lastBlank), new Rectangle(posX, firstBlank, width - posX - rightBlank, height - firstBlank - lastBlank), GraphicsUnit.Pixel);//→出力ではalpha分が付かないため次の拡大が可能
                 retbmp4.Save(bmpfilename, ImageFormat.Bmp);
 
                 // These are the sizes written to the result file. They include the extra row or
                 // column added for alpha.
-                int width3 = width - posX - posY + width2;
-                int height3 = height - x_space - lastBlank + height2;
+                int width3 = width - posX - rightBlank + width2;
+                int height3 = height - firstBlank - lastBlank + height2;
 
                 //↓Linux版の同様タグ部に合わせて出力
                 sw = new System.IO.StreamWriter(resultfile, false, System.Text.Encoding.GetEncoding("shift_jis"));
@@ -991,23 +989,23 @@ namespace fentaren
         private static int png2png3(string inputfilename, string outputfilename)
         {
             /*png入力、png出力*/
-            int x_space;
-            bool flag;
+            int firstBlank;
+            bool inFirstBlank;
             int width;   //画素数
-            int gr;       //縦に濃くない列
+            int rowBlank;       //縦に濃くない列
             int x, y;
             int lastBlank = 0;
             int posX = 0;    //縦に濃くない列
-            bool uMemory;
+            bool inLastBlank;
 
             Bitmap bmp = null;
             Bitmap retbmp3 = null;
             Graphics g3 = null;
 
             int height;    //画素数
-            int posY = 0;    //右側の縦に濃くない列
-            int firstBlank;
-            bool yAlpha;
+            int rightBlank = 0;    //右側の縦に濃くない列
+            int minBlank;
+            bool hasAlpha;
 
             try
             {
@@ -1015,7 +1013,7 @@ namespace fentaren
                 width = bmp.Width; //画像の幅を取得
                 height = bmp.Height; //画像の高さを取得
 
-                yAlpha = false;
+                hasAlpha = false;
                 for (y = 0; y < height; y++)
                 {
                     for (x = 0; x < width; x++)
@@ -1023,98 +1021,98 @@ namespace fentaren
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 255)
                         {
-                            yAlpha = true;
+                            hasAlpha = true;
                         }
 
                     }
                 }
 
-                x_space = 0;
-                flag = true;
+                firstBlank = 0;
+                inFirstBlank = true;
                 posX = width;
                 for (y = 0; y < height; y++)
                 {
-                    gr = width;
+                    rowBlank = width;
                     for (x = 0; x < width; x++)
                     {
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 0)
                         {
-                            gr = x;
+                            rowBlank = x;
                             break;
                         }
                     }
-                    if (gr < posX)
+                    if (rowBlank < posX)
                     {
-                        posX = gr;
+                        posX = rowBlank;
                     }
-                    if (flag)
+                    if (inFirstBlank)
                     {
-                        if (gr == width)
+                        if (rowBlank == width)
                         {
-                            x_space++;
+                            firstBlank++;
                         }
                         else
                         {
-                            flag = false;
+                            inFirstBlank = false;
                         }
                     }
                 }
 
                 lastBlank = 0;
-                uMemory = true;
-                posY = width;
+                inLastBlank = true;
+                rightBlank = width;
                 for (y = height - 1; y >= 0; y--)
                 {
-                    gr = width;
+                    rowBlank = width;
                     for (x = width - 1; x >= 0; x--)
                     {
                         Color c = bmp.GetPixel(x, y);
                         if (c.A != 0)
                         {
-                            gr = width - 1 - x;
+                            rowBlank = width - 1 - x;
                             break;
                         }
                     }
-                    if (gr < posY)
+                    if (rowBlank < rightBlank)
                     {
-                        posY = gr;
+                        rightBlank = rowBlank;
                     }
-                    if (uMemory)
+                    if (inLastBlank)
                     {
-                        if (gr == width)
+                        if (rowBlank == width)
                         {
                             lastBlank++;
                         }
                         else
                         {
-                            uMemory = false;
+                            inLastBlank = false;
                         }
                     }
                 }
 
-                if (x_space >= height || posX >= width || lastBlank >= height || posY >= width)
+                if (firstBlank >= height || posX >= width || lastBlank >= height || rightBlank >= width)
                 {
                     posX = 0;
-                    x_space = 0;
-                    posY = 0;
+                    firstBlank = 0;
+                    rightBlank = 0;
                     lastBlank = 0;
                 }
 
                 // Like png2jpg3, the smallest of the four margins is applied equally to all sides
                 // before the alpha adjustment.
-                firstBlank = posX;
-                if (firstBlank > posY) firstBlank = posY;
-                if (firstBlank > x_space) firstBlank = x_space;
-                if (firstBlank > lastBlank) firstBlank = lastBlank;
-                posX = firstBlank;
-                posY = firstBlank;
-                x_space = firstBlank;
-                lastBlank = firstBlank;
+                minBlank = posX;
+                if (minBlank > rightBlank) minBlank = rightBlank;
+                if (minBlank > firstBlank) minBlank = firstBlank;
+                if (minBlank > lastBlank) minBlank = lastBlank;
+                posX = minBlank;
+                rightBlank = minBlank;
+                firstBlank = minBlank;
+                lastBlank = minBlank;
 
                 int width2 = 0;    //横に何か文字が入っているか
                 int height2 = 0;
-                if (yAlpha)
+                if (hasAlpha)
                 {
                     if (lastBlank > 0)
                     {
@@ -1124,9 +1122,9 @@ namespace fentaren
                     {
                         height2 = 1;
                     }
-                    if (posY > 0)
+                    if (rightBlank > 0)
                     {
-                        posY--;
+                        rightBlank--;
                     }
                     else
                     {
@@ -1135,10 +1133,10 @@ namespace fentaren
                 }
 
                 /*余白削除*/
-                retbmp3 = new Bitmap(width - posX - posY + width2, height - x_space - lastBlank + height2);//null入出力Bitmapのサイズ変更後のBitmapを作成
+                retbmp3 = new Bitmap(width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//null入出力Bitmapのサイズ変更後のBitmapを作成
                 g3 = Graphics.FromImage(retbmp3);//縮小後のBitmapを作成
-                Rectangle srcRect3 = new Rectangle(posX, x_space, width - posX - posY + width2, height - x_space - lastBlank + height2);//元の画像の比率
-                Rectangle dstRect3 = new Rectangle(0, 0, width - posX - posY + width2, height - x_space - lastBlank + height2);//縮小後の画像の比率
+                Rectangle srcRect3 = new Rectangle(posX, firstBlank, width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//元の画像の比率
+                Rectangle dstRect3 = new Rectangle(0, 0, width - posX - rightBlank + width2, height - firstBlank - lastBlank + height2);//縮小後の画像の比率
                 g3.DrawImage(bmp, dstRect3, srcRect3, GraphicsUnit.Pixel);//元の画像を描画、GDIでalphチャンネルつけて読まれるので剥がした画像を作成
 
                 retbmp3.Save(outputfilename, ImageFormat.Png);
