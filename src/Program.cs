@@ -194,7 +194,6 @@ namespace fentaren
             int posX = 0;    //縦に濃くない列
             int lastBlank = 0;
             bool inLastBlank;
-            int sheight;
 
             Bitmap bmp = null;
             Bitmap retbmp = null;
@@ -217,8 +216,6 @@ namespace fentaren
             bool hasAlpha;
 
             int i;
-            int uw; //移動用x
-            int vh; //移動用y
 
             try
             {
@@ -373,15 +370,11 @@ namespace fentaren
                     }
                     ra_file.Write(ra, 0, (width - posX - rightBlank + width2));
                 }
-                // vh is the row just past the last one kept. Rows below it were trimmed as bottom
-                // margin.
-                vh = height - lastBlank;
-                uw = firstBlank;
-                sheight = width - rightBlank;
-                // Alpha rows are written bottom-up, from row vh-1 down to row firstBlank, one byte
-                // per pixel. Each row is width - posX - rightBlank + width2 bytes. Example: width
+                // Rows from height - lastBlank on were trimmed as bottom margin. Alpha rows are
+                // written bottom-up, from row height - lastBlank - 1 down to row firstBlank, one
+                // byte per pixel. Each row is width - posX - rightBlank + width2 bytes. Example: width
                 // 100, posX 10, rightBlank 5 and width2 0 give 85 bytes per row.
-                for (y = (vh - 1); y >= uw; y--)
+                for (y = height - lastBlank - 1; y >= firstBlank; y--)
                 {
                     // The buffer is cleared for every row, so the extra column added by width2 is
                     // always written as 0.
@@ -391,11 +384,10 @@ namespace fentaren
                     }
                     // Only columns posX up to width - rightBlank - 1 are copied, shifted left by
                     // posX, so byte 0 of each row is column posX of the source.
-                    for (x = posX; x < sheight; x++)
+                    for (x = posX; x < (width - rightBlank); x++)
                     {
                         Color c = bmp.GetPixel(x, y);
-                        byte p = c.A;
-                        ra[x - posX] = p;
+                        ra[x - posX] = c.A;
                     }
                     ra_file.Write(ra, 0, (width - posX - rightBlank + width2));
                 }
@@ -435,8 +427,8 @@ namespace fentaren
                 // The result file holds the width and then the height, each followed by "\n", in
                 // Shift_JIS. Any existing file is overwritten because append is false.
                 sw = new System.IO.StreamWriter(resultfile, false, System.Text.Encoding.GetEncoding("shift_jis"));
-                sw.Write((width2).ToString() + "\n");
-                sw.Write((height2).ToString() + "\n");
+                sw.Write(width2.ToString() + "\n");
+                sw.Write(height2.ToString() + "\n");
                 return 0;
             }
             catch (Exception ex)
@@ -668,8 +660,7 @@ namespace fentaren
                     for (x = 0; x < width; x++)
                     {
                         Color c = bmp.GetPixel(x, y);
-                        byte p = c.A;
-                        ra[x] = p;
+                        ra[x] = c.A;
                     }
                     ra_file.Write(ra, 0, width);
                 }
@@ -688,11 +679,9 @@ namespace fentaren
                 retbmp2.Save(jpegfilename, ici, ep);//JPEG形式で画像を保存する
 
                 // The result file reports the uncropped input size here.
-                int width2 = width;
-                int height2 = height;
                 sw = new System.IO.StreamWriter(resultfile, false, System.Text.Encoding.GetEncoding("shift_jis"));
-                sw.Write((width2).ToString() + "\n");
-                sw.Write((height2).ToString() + "\n");
+                sw.Write(width.ToString() + "\n");
+                sw.Write(height.ToString() + "\n");
 
                 return 0;
             }
@@ -749,8 +738,6 @@ namespace fentaren
             bool hasAlpha;
             int i;
             int minBlank;
-            int uw; //移動用x
-            int vh; //移動用y
             try
             {
                 int quality = int.Parse(squality);
@@ -905,11 +892,9 @@ namespace fentaren
                     }
                     ra_file.Write(ra, 0, (width - posX - rightBlank + width2));
                 }
-                // Rows from firstBlank up to vh - 1 are kept. This range is empty when the margins
-                // cover the whole height.
-                vh = height - lastBlank;
-                uw = firstBlank;
-                for (y = (vh - 1); y >= uw; y--)
+                // Rows from firstBlank up to height - lastBlank - 1 are kept. This range is empty
+                // when the margins cover the whole height.
+                for (y = height - lastBlank - 1; y >= firstBlank; y--)
                 {
                     for (i = 0; i < (width + width2); i++)
                     {
@@ -918,8 +903,7 @@ namespace fentaren
                     for (x = posX; x < (width - rightBlank); x++)
                     {
                         Color c = bmp.GetPixel(x, y);
-                        byte p = c.A;
-                        ra[x - posX] = p;
+                        ra[x - posX] = c.A;
                     }
                     ra_file.Write(ra, 0, (width - posX - rightBlank + width2));
                 }
@@ -955,8 +939,8 @@ namespace fentaren
 
                 //↓Linux版の同様タグ部に合わせて出力
                 sw = new System.IO.StreamWriter(resultfile, false, System.Text.Encoding.GetEncoding("shift_jis"));
-                sw.Write((width3).ToString() + "\n");
-                sw.Write((height3).ToString() + "\n");
+                sw.Write(width3.ToString() + "\n");
+                sw.Write(height3.ToString() + "\n");
                 return 0;
             }
             catch (Exception ex)
@@ -1204,8 +1188,8 @@ namespace fentaren
 
                 // The scale is in hundredths of a percent, so 10000 means 100%. Example: scale
                 // 5000 on a 640x480 image gives 320x240. The result is truncated toward zero.
-                widthdst = (int)((width) * (scale) / (10000));
-                heightdst = (int)((height) * (scale) / (10000));
+                widthdst = width * scale / 10000;
+                heightdst = height * scale / 10000;
                 // Bitmap needs a width and height of at least 1, so a scale small enough to round
                 // down to 0 still gives a 1-pixel side.
                 if (widthdst == 0) widthdst = 1;
