@@ -372,8 +372,8 @@ namespace fentaren
                 }
                 // Rows from height - lastBlank on were trimmed as bottom margin. Alpha rows are
                 // written bottom-up, from row height - lastBlank - 1 down to row firstBlank, one
-                // byte per pixel. Each row is width - posX - rightBlank + width2 bytes. Example: width
-                // 100, posX 10, rightBlank 5 and width2 0 give 85 bytes per row.
+                // byte per pixel. Each row is width - posX - rightBlank + width2 bytes. Example:
+                // width 100, posX 10, rightBlank 5 and width2 0 give 85 bytes per row.
                 for (y = height - lastBlank - 1; y >= firstBlank; y--)
                 {
                     // The buffer is cleared for every row, so the extra column added by width2 is
